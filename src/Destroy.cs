@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Destroy : MonoBehaviour {
+	void Start ()
+	{
+
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		bool reponse = true;
+
+		// Objects with this script are removed right away when play stops. In level mode they are
+		// removed two seconds after completion.
+		if(!Global.play) Destroy(gameObject);
+		if(Global.level == reponse) Destroy(gameObject, 2.0f);
+	}
+	void Main ()
+	{
+		
+	}
+}
