@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The tutorial scene's script.
+public class tuto : MonoBehaviour {
+	public static bool valid;
+}
