@@ -54,10 +54,12 @@ public static class Program {
 				break;
 			case "enter":
 			case "leave":
-				GameObject cub = Engine.objects.FirstOrDefault(o => o.tag == "Cubs" && o.activeInHierarchy);
-				if (cub == null) throw new Exception("no cube");
 				GameObject zone = Find(w[1]);
-				Engine.Step(() => zone.SendMessage(w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", cub.GetComponent<Collider>()));
+				Engine.Step(() => {
+					GameObject cub = Engine.objects.FirstOrDefault(o => o.tag == "Cubs" && o.activeInHierarchy);
+					if (cub == null) throw new Exception("no cube");
+					zone.SendMessage(w[0] == "enter" ? "OnTriggerEnter" : "OnTriggerExit", cub.GetComponent<Collider>());
+				});
 				Console.WriteLine("the cube " + (w[0] == "enter" ? "entered " : "left ") + w[1]);
 				break;
 			case "send":
@@ -75,9 +77,14 @@ public static class Program {
 				foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy)) {
 					Animator animator = o.GetComponent<Animator>();
 					Renderer renderer = o.GetComponent<Renderer>();
-					Console.WriteLine("  " + o.name + " " + o.transform.position
-						+ string.Concat(animations.Where(a => animator != null && animator.GetBool(a)).Select(a => " " + a))
-						+ (renderer != null && !renderer.enabled ? " hidden" : ""));
+					string line = "  " + o.name + " " + o.transform.position
+						+ string.Concat(animations.Where(a => animator != null && animator.GetBool(a)).Select(a => " " + a));
+					if (renderer != null) {
+						Color c = renderer.material.color;
+						line += " #" + string.Concat(new[] { c.r, c.g, c.b }.Select(v => ((int)Math.Round(v * 255)).ToString("x2")));
+						if (!renderer.enabled) line += " hidden";
+					}
+					Console.WriteLine(line);
 				}
 				break;
 			default:

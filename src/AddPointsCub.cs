@@ -33,9 +33,8 @@ public class AddPointsCub : MonoBehaviour {
 			if(this.tag == "points")
 			{
 				SonBonus.Play();
-				// The index runs from 0 to 11, so the last entry, 5, is never drawn. Six of the
-				// twelve entries give 1.
-				nbPoint = System.Convert.ToSingle(nbAlea[Random.Range(0,12)]);
+				// The index runs over all 13 entries; six of them give 1.
+				nbPoint = System.Convert.ToSingle(nbAlea[Random.Range(0,13)]);
 
 				GetComponent<Renderer>().enabled = false;
 				GameObject instance = Instantiate (AnimAddPoint, transform.position, AnimAddPoint.transform.rotation) as GameObject;

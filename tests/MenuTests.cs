@@ -89,11 +89,12 @@ public class MenuTests {
 	public void BackGoesOneStepByGamePosition ()
 	{
 		string[] shown = Play("click bouton_play", "click Retour", "show", "pref TutoSave 1", "click bouton_play",
-			"click Infinity_01", "click Retour", "show", "click Levels_01", "click boxColor1", "click Retour", "show");
+			"click Infinity_01", "click Retour", "wait 0.1", "show", "click Levels_01", "click boxColor1", "click Retour", "show");
 		Assert.Contains(" play=False level=False gameMode=False", shown[1]);
 		Assert.Contains("Menu_bg (0, 7, 0)", shown[1]);
 		Assert.Contains(" play=False level=False gameMode=True", shown[2]);
 		Assert.Contains("Menu_bg (0, 7, 0)", shown[2]);
+		Assert.DoesNotContain("Map (", shown[2]);
 		Assert.Contains(" level=True", shown[3]);
 		Assert.Contains(" GamePosition=1", shown[3]);
 		Assert.Contains("Menu_bg (0, -10, 0)", shown[3]);
@@ -125,7 +126,7 @@ public class MenuTests {
 	[Fact]
 	public void TheBonusBoxLoadsTheBonusLevel ()
 	{
-		string shown = Play("click boxBonus", "show")[1];
+		string shown = Play("pref TutoSave 1", "click bouton_play", "click Levels_01", "click boxBonus", "show")[1];
 		Assert.StartsWith("level bonus", shown);
 		Assert.Contains(" GamePosition=1", shown);
 	}
