@@ -22,6 +22,7 @@ public static class Program {
 			}
 			catch (Exception e) {
 				Console.WriteLine("error: " + (e is TargetInvocationException ? e.InnerException : e).Message);
+				Input.held = Input.released = false;
 			}
 		}
 	}
