@@ -9,7 +9,7 @@ public class LevelTests {
 	[Fact]
 	public void TheSavedSkinSpawnsUnderTheMapAndFollowsThePointer ()
 	{
-		string[] shown = Play(toLevel1.Concat(new[] { "pref SkinSelectSave 1" }).Concat(new[] { "hold 600 240 1", "show", "wait 1", "show" }).ToArray());
+		string[] shown = Play(new[] { "pref SkinSelectSave 1" }.Concat(toLevel1).Concat(new[] { "hold 600 240 1", "show", "wait 1", "show" }).ToArray());
 		Assert.Contains("Cub1(Clone) (5, 1, 3)", shown[1]);
 		Assert.Contains("Cub1(Clone) (-3, 1, 3)", shown[2]);
 	}
