@@ -124,14 +124,6 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void TheBonusBoxLoadsTheBonusLevel ()
-	{
-		string shown = Play("pref TutoSave 1", "click bouton_play", "click Levels_01", "click boxBonus", "show")[1];
-		Assert.StartsWith("level bonus", shown);
-		Assert.Contains(" GamePosition=1", shown);
-	}
-
-	[Fact]
 	public void CodePanelBackShowsTheStore ()
 	{
 		string shown = Play("click RetourCode", "show")[1];
@@ -140,10 +132,12 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void TheMenuIsKeptThroughLevelLoads ()
+	public void TheBonusBoxLoadsItsLevelAndTheMenuIsKept ()
 	{
-		string shown = Play("click bouton_play", "click Retour", "click boxBonus", "show")[1];
+		string shown = Play("click bouton_play", "pref TutoSave 1", "click Retour", "click bouton_play", "click Levels_01",
+			"click boxBonus", "show")[1];
 		Assert.StartsWith("level bonus", shown);
+		Assert.Contains(" GamePosition=1", shown);
 		Assert.Contains("Menu_bg (0, -10, 0)", shown);
 		Assert.Contains("boxColor3 (", shown);
 		Assert.DoesNotContain("Tuto (", shown);
