@@ -40,8 +40,7 @@ public class SpawnRooms : MonoBehaviour {
 			
 			for (var x = roomsId.length - 1; x >= 1; x--) 
 			{
-				// The swap index can be any of the 60 slots, not only 0 to x.
-				var y = Random.Range(0,nb);
+				var y = Random.Range(0,x + 1);
 				
 				var z = roomsId[x];
 				roomsId[x] = roomsId[y];
@@ -78,7 +77,7 @@ public class SpawnRooms : MonoBehaviour {
 				
 				for (var x = roomsId.length - 1; x >= 1; x--) 
 				{
-					var y = Random.Range(0,nb);
+					var y = Random.Range(0,x + 1);
 					
 					var z = roomsId[x];
 					roomsId[x] = roomsId[y];

@@ -43,6 +43,8 @@ public class boutonGameMode : MonoBehaviour
 			yield return new WaitForSeconds(0.2f);
 			transform.localScale = new Vector3(0.75f, 1, 1);
 		}
+		yield return new WaitForSeconds(0.2f);
+		transform.localScale = new Vector3(0.75f, 1, 1);
 	}
 	void Main ()
 	{

@@ -14,8 +14,8 @@ public class f : MonoBehaviour {
 		vitesse = 5 * Global.RatioLevel;
 		transform.Translate(Vector2.left * vitesse * Time.deltaTime);
 		// This component raises the ratio only at fixed scores, and its per-hundred values lag one
-		// hundred behind MoveMapInfinity.
-		if(Global.score == 100) 
+		// hundred behind MoveMapInfinity. At 100 the ratio rises once, while RatioUp is still 10.
+		if(Global.score == 100 && RatioUp == 10) 
 		{
 			Global.RatioLevel = Global.RatioLevel + 0.15f;
 			RatioUp = RatioUp + 10;

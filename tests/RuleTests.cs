@@ -60,4 +60,14 @@ public class RuleTests {
 		Engine.Step(null);
 		Assert.Equal(8000, Global.PointCadeau);
 	}
+
+	[Fact]
+	public void TheFixedScoreMoverRaisesTheRatioOnceWhileTheScoreStaysAt100 ()
+	{
+		new GameObject("Map").AddComponent<f>();
+		Global.RatioLevel = 1.8f;
+		Global.score = 100;
+		for (int i = 0; i < 3; i++) Engine.Step(null);
+		Assert.Equal(1.95, Global.RatioLevel, 3);
+	}
 }
