@@ -64,7 +64,7 @@ public class RuleTests {
 	[Fact]
 	public void TheFixedScoreMoverRaisesTheRatioOnceWhileTheScoreStaysAt100 ()
 	{
-		new GameObject("Map").AddComponent<f>();
+		new GameObject("Map").AddComponent<MoveMapFixedScore>();
 		Global.RatioLevel = 1.8f;
 		Global.score = 100;
 		for (int i = 0; i < 3; i++) Engine.Step(null);

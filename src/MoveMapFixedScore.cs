@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class f : MonoBehaviour {
+public class MoveMapFixedScore : MonoBehaviour {
 	private float vitesse;
 	public static bool speedUp;
 	private int RatioUp;
