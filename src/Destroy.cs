@@ -9,12 +9,10 @@ public class Destroy : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		bool reponse = true;
-
 		// Objects with this script are removed right away when play stops. In level mode they are
 		// removed two seconds after completion.
 		if(!Global.play) Destroy(gameObject);
-		if(Global.level == reponse) Destroy(gameObject, 2.0f);
+		if(Global.level == true) Destroy(gameObject, 2.0f);
 	}
 	void Main ()
 	{

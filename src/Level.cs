@@ -27,7 +27,6 @@ public class Level : MonoBehaviour
     }
     public void OnMouseUp()
     {
-        bool GlobalLevel = true;
         touchLevel = false;
         if (Input.GetButtonUp("Fire1"))
         {
@@ -36,7 +35,7 @@ public class Level : MonoBehaviour
             // are swipes.
             if (touchOut < touchIn + 50 && touchIn - 50 < touchOut
                 && name == ("boxColor" + NumLevel) && Global.TextLevel == NumLevel
-                && Global.level == GlobalLevel && NumLevel <= PlayerPrefs.GetInt("LevelSave") + 1)
+                && Global.level == true && NumLevel <= PlayerPrefs.GetInt("LevelSave") + 1)
             {
                 Global.GamePosition = 2;
                 Global.level = false;

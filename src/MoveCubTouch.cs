@@ -9,8 +9,7 @@ public class MoveCubTouch : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool réponse = true;
-		if(Global.level == réponse) Destroy(gameObject, 2.0f);
+		if(Global.level == true) Destroy(gameObject, 2.0f);
 		if(Input.GetMouseButton(0))
 		{
 			RaycastHit hit;

@@ -14,15 +14,14 @@ public class MoveMap : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool reponce = true;
 		transform.Translate(Vector2.left * vitesse * Time.deltaTime);
 		// While speedUp is set, the speed rises by 0.5 per frame up to 12. Otherwise it falls back
 		// to 8.
-		if(speedUp == reponce && vitesse < 12)
+		if(speedUp == true && vitesse < 12)
 		{
 			vitesse = vitesse + 0.5f;
 		}
-		if(speedUp == !reponce && vitesse > 8)
+		if(speedUp == false && vitesse > 8)
 		{	
 			vitesse = vitesse - 0.5f;
 		}

@@ -11,10 +11,9 @@ public class RestartInfinity : MonoBehaviour {
 	}
 	void Update()
 	{
-		bool Réponse = true;
 		// The gift button follows Global.Cadeau every frame.
-		if (Global.Cadeau == Réponse) BoutonCadeau.active = true;
-		if (Global.Cadeau == !Réponse) BoutonCadeau.active = false;
+		if (Global.Cadeau == true) BoutonCadeau.active = true;
+		if (Global.Cadeau == false) BoutonCadeau.active = false;
 	}
 	void OnTriggerEnter(Collider cub)
 	{

@@ -22,10 +22,9 @@ public class SpawnCubs2 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool reponce = true;
 	// A spawn request is handled once and then cleared. The cube appears at the target of the
 	// first room in the shuffled list.
-	if(spawncub == reponce)
+	if(spawncub == true)
 		{
 		target = GameObject.Find ("Target" + SpawnRooms.roomsId[0]).GetComponent<Transform>();
 

@@ -16,15 +16,13 @@ public class Speed : MonoBehaviour
 	}
 	void OnTriggerEnter(Collider cub)
 	{
-		bool réponce = true;
 		// Entering the zone speeds up MoveMap and leaving it slows it down. Overlapping zones
 		// share a single flag.
-		if(cub.tag == "Cubs") MoveMap.speedUp = réponce;
+		if(cub.tag == "Cubs") MoveMap.speedUp = true;
 	}
 	void OnTriggerExit(Collider cub)
 	{
-		bool réponce = true;
-		if(cub.tag == "Cubs") MoveMap.speedUp = !réponce;
+		if(cub.tag == "Cubs") MoveMap.speedUp = false;
 	}
 	void Main ()
 	{

@@ -7,13 +7,10 @@ public class boutonGameMode : MonoBehaviour
 
 	IEnumerator OnMouseDown()
 	{
-		// This is compared against Global.gameMode, so the level buttons only respond while the
-		// game-mode menu is open.
-		bool reponse = true;
 		// The squashed scale is the pressed look. It is restored after 0.2 seconds instead of in
 		// OnMouseUp.
 		transform.localScale = new Vector3(0.7f, 0.95f, 1);
-		if(this.name == "Levels_01" && Global.skin == false && Global.info == false && Global.gameMode == reponse)
+		if(this.name == "Levels_01" && Global.skin == false && Global.info == false && Global.gameMode == true)
 		{
 			bg.transform.position = bg.transform.position = new Vector3 (bg.transform.position.x, 
 			                                                                                    7, 
@@ -23,7 +20,7 @@ public class boutonGameMode : MonoBehaviour
 			yield return new WaitForSeconds(0.2f);
 			transform.localScale = new Vector3(0.75f, 1, 1);
 		}
-		if(this.name == "Infinity_01" && Global.skin == false && Global.info == false && Global.gameMode == reponse)
+		if(this.name == "Infinity_01" && Global.skin == false && Global.info == false && Global.gameMode == true)
 		{
 			// These values reset endless mode to its starting speed ratio of 1.8, with no targets,
 			// no gift and a score of zero.
