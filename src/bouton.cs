@@ -37,9 +37,9 @@ public class bouton : MonoBehaviour
 			Global.gameMode = true;
 			// Moving the menu background to y = -10 takes it off screen. The back buttons bring it
 			// back by setting y to 7.
-			bg.transform.position = bg.transform.position = new Vector3 (bg.transform.position.x, 
-		                                                                                    -10, 
-		                                                                                    bg.transform.position.z);
+			bg.transform.position = new Vector3 (bg.transform.position.x, 
+			                                     -10,
+			                                     bg.transform.position.z);
 			Application.LoadLevel("Tuto");
 			// This waits so the button can rise again after the scene load starts. OnMouseUp may
 			// never fire once the scene has changed.
@@ -109,9 +109,9 @@ public class bouton : MonoBehaviour
 			Global.play = true;
 			Global.level = false;
 			Global.gameMode = true;
-			bg.transform.position = bg.transform.position = new Vector3 (bg.transform.position.x, 
-			                                                             -10, 
-			                                                             bg.transform.position.z);
+			bg.transform.position = new Vector3 (bg.transform.position.x, 
+			                                     -10,
+			                                     bg.transform.position.z);
 			Application.LoadLevel("Tuto");
 			yield return new WaitForSeconds(0.2f);
 			transform.Translate (0, 0.5f, 0);

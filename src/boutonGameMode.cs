@@ -12,9 +12,9 @@ public class boutonGameMode : MonoBehaviour
 		transform.localScale = new Vector3(0.7f, 0.95f, 1);
 		if(this.name == "Levels_01" && Global.skin == false && Global.info == false && Global.gameMode == true)
 		{
-			bg.transform.position = bg.transform.position = new Vector3 (bg.transform.position.x, 
-			                                                                                    7, 
-			                                                                                    bg.transform.position.z);
+			bg.transform.position = new Vector3 (bg.transform.position.x, 
+			                                     7,
+			                                     bg.transform.position.z);
 			Global.play = true;
 			Global.level = true;
 			yield return new WaitForSeconds(0.2f);
@@ -33,9 +33,9 @@ public class boutonGameMode : MonoBehaviour
 			Global.GamePosition = 1;
 			Global.play = true;
 			Global.level = false;
-			bg.transform.position = bg.transform.position = new Vector3 (bg.transform.position.x, 
-			                                                             -10, 
-			                                                             bg.transform.position.z);
+			bg.transform.position = new Vector3 (bg.transform.position.x, 
+			                                     -10,
+			                                     bg.transform.position.z);
 			Application.LoadLevel("infinity");
 			yield return new WaitForSeconds(0.2f);
 			transform.localScale = new Vector3(0.75f, 1, 1);

@@ -15,9 +15,9 @@ public class boutonRetour : MonoBehaviour
 		// game mode open. Both bring the background back to y = 7.
 		if(Global.GamePosition == 0)
 		{
-			bg.transform.position = bg.transform.position = new Vector3 (bg.transform.position.x, 
-			                                                             7, 
-			                                                             bg.transform.position.z);
+			bg.transform.position = new Vector3 (bg.transform.position.x, 
+			                                     7,
+			                                     bg.transform.position.z);
 			Global.play = false;
 			Global.level = false;
 			Global.gameMode = false;
@@ -25,9 +25,9 @@ public class boutonRetour : MonoBehaviour
 		if(Global.GamePosition == 1)
 		{
 
-			bg.transform.position = bg.transform.position = new Vector3 (bg.transform.position.x, 
-			                                                             7, 
-			                                                             bg.transform.position.z);
+			bg.transform.position = new Vector3 (bg.transform.position.x, 
+			                                     7,
+			                                     bg.transform.position.z);
 			Global.play = false;
 			Global.level = false;
 		}
@@ -37,9 +37,9 @@ public class boutonRetour : MonoBehaviour
 		{
 
 			Global.GamePosition = 1;
-			bg.transform.position = bg.transform.position = new Vector3 (bg.transform.position.x, 
-			                                                             -10, 
-			                                                             bg.transform.position.z);
+			bg.transform.position = new Vector3 (bg.transform.position.x, 
+			                                     -10,
+			                                     bg.transform.position.z);
 			Global.level = true;
 
 		}
